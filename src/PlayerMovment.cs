@@ -29,12 +29,11 @@ public class PlayerMovment : MonoBehaviour
         //Handel the Rotation.
         if (Input.GetKey(KeyCode.RightArrow))
         {
-            // Turning uses a fixed 200 degrees per second; RotSpeed is not read here.
-            transform.Rotate(new Vector3(0, 0, -1) * 200 * Time.deltaTime);
+            transform.Rotate(new Vector3(0, 0, -1) * RotSpeed * Time.deltaTime);
         }
         else if (Input.GetKey(KeyCode.LeftArrow))
         {
-            transform.Rotate(new Vector3(0, 0, 1) * 200 * Time.deltaTime);
+            transform.Rotate(new Vector3(0, 0, 1) * RotSpeed * Time.deltaTime);
         }
 
         //If bool is true the player object will be disabled and wil acivate the over object thats display "GAME OVER" + "Restart option".
