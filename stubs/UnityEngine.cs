@@ -139,7 +139,7 @@ public static class Engine
             c.Call("Update");
         }
         repeats.ForEach(r => r());
-        var colliders = Active().OfType<Collider2D>();
+        var colliders = Active().OfType<Collider2D>().ToList();
         foreach (var (a, b) in colliders.SelectMany(a => colliders.Where(b => b != a).Select(b => (a, b))))
         {
             if ((a.transform.position - b.transform.position).magnitude > a.radius + b.radius) touching.Remove((a, b));
