@@ -14,7 +14,7 @@ public class BullitShooter : MonoBehaviour
     {
         // Holding space fires once per resetTime seconds; the timer only counts down while not
         // firing.
-        if (Input.GetKey(KeyCode.Space) && Timer <= 0)
+        if (Input.GetKey(KeyCode.Space) && Timer <= 0 && gameObject.GetComponent<PlayerMovment>().GameOver == false)
         {
             Instantiate(bullletObj, shootingPoint.position, transform.rotation);
             Timer = resetTime;

@@ -49,9 +49,8 @@ public class PlayerMovment : MonoBehaviour
     //If player will touch the enemy the game over bool will be true and the explocion animation will be instantiated.
     public void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.CompareTag("Enemy"))
+        if (collision.gameObject.CompareTag("Enemy") && GameOver == false)
         {
-            // A second enemy touch spawns another explosion, since GameOver is not checked first.
             Instantiate(Ex, transform.position, Quaternion.identity);
             GameOver = true;
         }
