@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Program;
 
-public class JobTests
+public class GameTests
 {
     // What the start prints for the typed lines.
     static string Run(string lines)
