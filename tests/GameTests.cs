@@ -46,9 +46,9 @@ public class GameTests
     [Fact]
     public void CrashEndsTheGame()
     {
-        var lines = Run("1000\n50").Split(" heading");
-        Assert.EndsWith(lines[0], lines[1]);
-        Assert.EndsWith("GAME OVER\n", lines[2]);
+        var parts = Run("1000\n50").Split(" heading");
+        Assert.EndsWith(parts[0], parts[1]);
+        Assert.EndsWith("GAME OVER\n", parts[2]);
         Assert.False(player.gameObject.GetComponent<SpriteRenderer>().enabled);
         Assert.NotEmpty(Tagged("Explosion"));
         Assert.Equal(13, Tagged("Enemy").Length);
